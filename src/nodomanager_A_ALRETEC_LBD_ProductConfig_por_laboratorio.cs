@@ -79,6 +79,74 @@ namespace VSPortLib {
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(16)]
         public virtual extern bool SetStrictBaudrate([In] bool StrictBaudrate);
+
+        /// <summary>
+        /// The events are extern like the methods. The runtime joins each add and remove to the
+        /// event provider that _IVSPortAxEvents_Event names.
+        /// </summary>
+        public virtual extern event _IVSPortAxEvents_OnRxCharEventHandler OnRxChar;
+
+        public virtual extern event _IVSPortAxEvents_OnDTREventHandler OnDTR;
+
+        public virtual extern event _IVSPortAxEvents_OnRTSEventHandler OnRTS;
+
+        public virtual extern event _IVSPortAxEvents_OnRINGEventHandler OnRING;
+
+        public virtual extern event _IVSPortAxEvents_OnOpenCloseEventHandler OnOpenClose;
+
+        public virtual extern event _IVSPortAxEvents_OnTimeoutsEventHandler OnTimeouts;
+
+        public virtual extern event _IVSPortAxEvents_OnLineControlEventHandler OnLineControl;
+
+        public virtual extern event _IVSPortAxEvents_OnHandflowEventHandler OnHandflow;
+
+        public virtual extern event _IVSPortAxEvents_OnSpecialCharsEventHandler OnSpecialChars;
+
+        public virtual extern event _IVSPortAxEvents_OnBaudRateEventHandler OnBaudRate;
+
+        public virtual extern event _IVSPortAxEvents_OnDCBEventHandler OnDCB;
+
+        public virtual extern event _IVSPortAxEvents_OnEventEventHandler OnEvent;
+    }
+
+    /// <summary>
+    /// The interface a program creates the control through: new VSPortAx() makes a VSPortAxClass.
+    /// It has the methods of IVSPortAx and the events of _IVSPortAxEvents_Event, and no members of
+    /// its own.
+    /// </summary>
+    [ComImport(), Guid("E0C9D2D7-8D84-48E4-852E-B6F015B60D94"), CoClass(typeof(VSPortAxClass))]
+    public interface VSPortAx : IVSPortAx, _IVSPortAxEvents_Event {
+    }
+
+    /// <summary>
+    /// One event for each method of _IVSPortAxEvents. The runtime hands every add and remove to
+    /// the provider named here, which advises a sink helper on the control's connection point.
+    /// </summary>
+    [ComEventInterface(typeof(_IVSPortAxEvents), typeof(_IVSPortAxEvents_EventProvider)), ComVisible(false)]
+    public interface _IVSPortAxEvents_Event {
+        event _IVSPortAxEvents_OnRxCharEventHandler OnRxChar;
+
+        event _IVSPortAxEvents_OnDTREventHandler OnDTR;
+
+        event _IVSPortAxEvents_OnRTSEventHandler OnRTS;
+
+        event _IVSPortAxEvents_OnRINGEventHandler OnRING;
+
+        event _IVSPortAxEvents_OnOpenCloseEventHandler OnOpenClose;
+
+        event _IVSPortAxEvents_OnTimeoutsEventHandler OnTimeouts;
+
+        event _IVSPortAxEvents_OnLineControlEventHandler OnLineControl;
+
+        event _IVSPortAxEvents_OnHandflowEventHandler OnHandflow;
+
+        event _IVSPortAxEvents_OnSpecialCharsEventHandler OnSpecialChars;
+
+        event _IVSPortAxEvents_OnBaudRateEventHandler OnBaudRate;
+
+        event _IVSPortAxEvents_OnDCBEventHandler OnDCB;
+
+        event _IVSPortAxEvents_OnEventEventHandler OnEvent;
     }
 
     /// <summary>
