@@ -275,7 +275,7 @@ namespace VSPortLib
             {
                 // Count is read only once. The loop breaks right after any removal, so the old
                 // value is never used to index the shortened list.
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
                 for (int index = 0; (index < count); index = (index + 1))
                 {
                     _IVSPortAxEvents_SinkHelper helper = ((_IVSPortAxEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
@@ -346,7 +346,7 @@ namespace VSPortLib
             System.Threading.Monitor.Enter(this);
             try
             {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
                 for (int index = 0; (index < count); index = (index + 1))
                 {
                     _IVSPortAxEvents_SinkHelper helper = ((_IVSPortAxEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
@@ -408,7 +408,7 @@ namespace VSPortLib
             System.Threading.Monitor.Enter(this);
             try
             {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
                 for (int index = 0; (index < count); index = (index + 1))
                 {
                     _IVSPortAxEvents_SinkHelper helper = ((_IVSPortAxEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
@@ -467,7 +467,7 @@ namespace VSPortLib
             System.Threading.Monitor.Enter(this);
             try
             {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
                 for (int index = 0; (index < count); index = (index + 1))
                 {
                     _IVSPortAxEvents_SinkHelper helper = ((_IVSPortAxEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
@@ -528,7 +528,7 @@ namespace VSPortLib
             System.Threading.Monitor.Enter(this);
             try
             {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
                 for (int index = 0; (index < count); index = (index + 1))
                 {
                     _IVSPortAxEvents_SinkHelper helper = ((_IVSPortAxEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
@@ -588,7 +588,7 @@ namespace VSPortLib
             System.Threading.Monitor.Enter(this);
             try
             {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
                 for (int index = 0; (index < count); index = (index + 1))
                 {
                     _IVSPortAxEvents_SinkHelper helper = ((_IVSPortAxEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
@@ -647,7 +647,7 @@ namespace VSPortLib
             System.Threading.Monitor.Enter(this);
             try
             {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
                 for (int index = 0; (index < count); index = (index + 1))
                 {
                     _IVSPortAxEvents_SinkHelper helper = ((_IVSPortAxEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
@@ -706,7 +706,7 @@ namespace VSPortLib
             System.Threading.Monitor.Enter(this);
             try
             {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
                 for (int index = 0; (index < count); index = (index + 1))
                 {
                     _IVSPortAxEvents_SinkHelper helper = ((_IVSPortAxEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
@@ -767,7 +767,7 @@ namespace VSPortLib
             System.Threading.Monitor.Enter(this);
             try
             {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
                 for (int index = 0; (index < count); index = (index + 1))
                 {
                     _IVSPortAxEvents_SinkHelper helper = ((_IVSPortAxEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
@@ -827,7 +827,7 @@ namespace VSPortLib
             System.Threading.Monitor.Enter(this);
             try
             {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
                 for (int index = 0; (index < count); index = (index + 1))
                 {
                     _IVSPortAxEvents_SinkHelper helper = ((_IVSPortAxEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
@@ -887,7 +887,7 @@ namespace VSPortLib
             System.Threading.Monitor.Enter(this);
             try
             {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
                 for (int index = 0; (index < count); index = (index + 1))
                 {
                     _IVSPortAxEvents_SinkHelper helper = ((_IVSPortAxEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
@@ -946,7 +946,7 @@ namespace VSPortLib
             System.Threading.Monitor.Enter(this);
             try
             {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
                 for (int index = 0; (index < count); index = (index + 1))
                 {
                     _IVSPortAxEvents_SinkHelper helper = ((_IVSPortAxEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));

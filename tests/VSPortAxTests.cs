@@ -74,6 +74,7 @@ public class VSPortAxTests {
         var log = new List<string>();
         _IVSPortAxEvents_OnBaudRateEventHandler first = rate => log.Add("first");
         _IVSPortAxEvents_OnBaudRateEventHandler second = rate => log.Add("second");
+        events.OnBaudRate -= first;
         events.OnBaudRate += first;
         events.OnBaudRate += second;
         events.OnBaudRate -= rate => log.Add("never added");
