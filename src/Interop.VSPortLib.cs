@@ -20,14 +20,14 @@ namespace VSPortLib
         /// <summary>
         /// Invoke method for event OnEvent. 
         /// </summary>
-        public    void OnEvent(int Data)
+        public    void OnEvent(int EvtMask)
         {
             // The delegate is still null between Advise and the assignment that follows it, and it
             // stays null for every event this helper was not created for, so the check is
             // required.
             if ((m_OnEventDelegate != null))
             {
-                m_OnEventDelegate(Data);
+                m_OnEventDelegate(EvtMask);
             }
             return;
         }
@@ -35,13 +35,13 @@ namespace VSPortLib
         /// <summary>
         /// Invoke method for event OnDCB. 
         /// </summary>
-        public    void OnDCB(ref int DCB)
+        public    void OnDCB(ref int Dcb)
         {
             if ((m_OnDCBDelegate != null))
             {
-                // The handler can change DCB, and the new value goes back to the caller through
+                // The handler can change Dcb, and the new value goes back to the caller through
                 // the ref parameter.
-                m_OnDCBDelegate(ref DCB);
+                m_OnDCBDelegate(ref Dcb);
             }
             return;
         }
@@ -61,13 +61,13 @@ namespace VSPortLib
         /// <summary>
         /// Invoke method for event OnSpecialChars. 
         /// </summary>
-        public    void OnSpecialChars(int EofChar, int EvtChar, int ErrorChar, int BreakChar, int EventChar, int XonChar)
+        public    void OnSpecialChars(int EofChar, int ErrorChar, int BreakChar, int EventChar, int XOnChar, int XOffChar)
         {
             if ((m_OnSpecialCharsDelegate != null))
             {
                 // The six character values are passed to the handler in the same order they
                 // arrive.
-                m_OnSpecialCharsDelegate(EofChar, EvtChar, ErrorChar, BreakChar, EventChar, XonChar);
+                m_OnSpecialCharsDelegate(EofChar, ErrorChar, BreakChar, EventChar, XOnChar, XOffChar);
             }
             return;
         }
@@ -75,11 +75,11 @@ namespace VSPortLib
         /// <summary>
         /// Invoke method for event OnHandflow. 
         /// </summary>
-        public    void OnHandflow(int ControlHandShake, int FlowReplace, int XonLimit, int XoffLimit)
+        public    void OnHandflow(int ControlHandShake, int FlowReplace, int XOnLimit, int XOffLimit)
         {
             if ((m_OnHandflowDelegate != null))
             {
-                m_OnHandflowDelegate(ControlHandShake, FlowReplace, XonLimit, XoffLimit);
+                m_OnHandflowDelegate(ControlHandShake, FlowReplace, XOnLimit, XOffLimit);
             }
             return;
         }
@@ -87,11 +87,11 @@ namespace VSPortLib
         /// <summary>
         /// Invoke method for event OnLineControl. 
         /// </summary>
-        public    void OnLineControl(int ByteSize, int Parity, int StopBits)
+        public    void OnLineControl(int StopBits, int Parity, int WordLength)
         {
             if ((m_OnLineControlDelegate != null))
             {
-                m_OnLineControlDelegate(ByteSize, Parity, StopBits);
+                m_OnLineControlDelegate(StopBits, Parity, WordLength);
             }
             return;
         }
@@ -137,11 +137,11 @@ namespace VSPortLib
         /// <summary>
         /// Invoke method for event OnRTS. 
         /// </summary>
-        public    void OnRTS(bool RTS)
+        public    void OnRTS(bool Rts)
         {
             if ((m_OnRTSDelegate != null))
             {
-                m_OnRTSDelegate(RTS);
+                m_OnRTSDelegate(Rts);
             }
             return;
         }
@@ -149,11 +149,11 @@ namespace VSPortLib
         /// <summary>
         /// Invoke method for event OnDTR. 
         /// </summary>
-        public    void OnDTR(bool DTR)
+        public    void OnDTR(bool Dtr)
         {
             if ((m_OnDTRDelegate != null))
             {
-                m_OnDTRDelegate(DTR);
+                m_OnDTRDelegate(Dtr);
             }
             return;
         }
