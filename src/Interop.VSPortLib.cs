@@ -220,15 +220,12 @@ namespace VSPortLib
         {
             System.Runtime.InteropServices.UCOMIConnectionPoint tempConnectionPoint;
             System.Guid tmpGuid;
-            byte[] tmpBytes;
-            // Guid(byte[]) needs exactly 16 bytes. They identify the event interface whose
-            // connection point is looked up.
-            tmpBytes = new System.Byte[16] {227, 36, 134, 119, 112, 151, 118, 70, 161, 192, 142, 206, 112, 89, 134, 14};
-            tmpGuid = new System.Guid(tmpBytes);
+            // The Guid of the event interface whose connection point is looked up.
+            tmpGuid = typeof(_IVSPortAxEvents).GUID;
             // If the source has no connection point for this interface, the call throws before
             // anything is stored, m_ConnectionPoint stays null, and the next add runs Init again.
             this.m_ConnectionPointContainer.FindConnectionPoint(ref tmpGuid, out tempConnectionPoint);
-            this.m_ConnectionPoint = ((System.Runtime.InteropServices.UCOMIConnectionPoint)(tempConnectionPoint));
+            this.m_ConnectionPoint = tempConnectionPoint;
             // The list is only created here, so it exists exactly while m_ConnectionPoint is set.
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
