@@ -994,7 +994,7 @@ namespace VSPortLib
     /// <summary>
     /// Dispatch interface for the virtual serial port control
     /// </summary>
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4288)))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FNonExtensible | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
     [System.Runtime.InteropServices.GuidAttribute("E0C9D2D7-8D84-48E4-852E-B6F015B60D94")]
     [System.Runtime.InteropServices.ComImportAttribute()]
     public interface IVSPortAx
